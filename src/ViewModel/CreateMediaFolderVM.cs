@@ -1,0 +1,112 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.Messaging;
+using MetaVideoEditorEvolved.Entity;
+using MetaVideoEditorEvolved.Helper;
+using MetaVideoEditorEvolved.Messages;
+using mveEngine;
+using mveEngine.Controller;
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Input;
+
+namespace MetaVideoEditorEvolved.ViewModel
+{
+    public class CreateMediaFolderVM : ViewModelBase
+    {
+        private BackgroundWorker bwMoveMedia = new BackgroundWorker();
+        private string path;
+
+        private CreateMediaFolderHelper helper;
+
+        private ObservableCollection<CreateMediaFolderItem> items = new ObservableCollection<CreateMediaFolderItem>();
+        private ObservableCollection<string> folderMediaList;
+
+        public CreateMediaFolderVM()
+        {
+            CloseCommand = new RelayCommand(() =>
+            {
+                Messenger.Default.Send(new CloseMessage { WindowToClose = WindowType.CreateMediaFolderWindow });
+            }, () => bwMoveMedia != null && !bwMoveMedia.IsBusy == true);
+
+            ExecuteCommand = new RelayCommand(() =>
+            {
+                bwMoveMedia.RunWorkerAsync();
+            }, () => !string.IsNullOrEmpty(Path) && Items != null && Items.Any() && bwMoveMedia != null && !bwMoveMedia.IsBusy == true);
+
+            ChooseDirectoryCommand = new RelayCommand(() =>
+            {
+                FolderBrowserDialog folderBrowserD = new FolderBrowserDialog();
+                if (folderBrowserD.ShowDialog() == DialogResult.OK)
+                {
+                    this.Path = folderBrowserD.SelectedPath;
+                }
+            });
+
+            // Starts from the configured root folders; Path adds any other chosen folder to this
+            // list.
+            folderMediaList = new ObservableCollection<string>(Config.Instance.RootFolders);
+
+            //Move Medias Background Worker
+            bwMoveMedia.DoWork += (object s, DoWorkEventArgs e) =>
+            {
+                // Runs on a worker thread; Items and helper must not be replaced while it runs,
+                // and Path is only set through commands that a busy state does not block, so the
+                // order of setting matters.
+                foreach (CreateMediaFolderItem item in Items)
+                    helper.CreateMediaFolder(item);
+            };
+        }
+
+        public ObservableCollection<string> FolderMediaList
+        {
+            get
+            {
+                return folderMediaList;
+            }
+        }
+
+        public ObservableCollection<CreateMediaFolderItem> Items
+        {
+            get
+            {
+                return items;
+            }
+            set
+            {
+                items = value;
+                RaisePropertyChanged("Items");
+            }
+        }
+
+        public ICommand CloseCommand { get; private set; }
+
+        public string Path
+        {
+            get
+            {
+                return path;
+            }
+            set
+            {
+                // Keeps the folder list free of duplicates when the same folder is picked again.
+                if (!this.FolderMediaList.Contains(value))
+                    FolderMediaList.Add(value);
+
+                // The helper and item list are rebuilt before path is stored, so Items always
+                // matches the newest folder; if the lookup throws, Path keeps its old value.
+                this.helper = new CreateMediaFolderHelper(value);
+                this.Items = new ObservableCollection<CreateMediaFolderItem>(helper.GetMediaFolder());
+                path = value;
+                RaisePropertyChanged("Path");
+            }
+        }
+
+        public ICommand ChooseDirectoryCommand { get; private set; }
+
+        public ICommand ExecuteCommand { get; private set; }
+    }
+}
