@@ -3,8 +3,6 @@ using System.Windows.Controls;
 
 using mveEngine;
 using mveEngine.Item;
-using mveEngine.Settings;
-using mveEngine.Tools;
 using MetaVideoEditorEvolved.ViewModel;
 using MetaVideoEditorEvolved.Messages;
 using GalaSoft.MvvmLight.Messaging;

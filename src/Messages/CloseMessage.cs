@@ -1,0 +1,7 @@
+namespace MetaVideoEditorEvolved.Messages
+{
+    public class CloseMessage
+    {
+        public WindowType WindowToClose { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace MetaVideoEditorEvolved.Messages
+{
+    public enum WindowType
+    {
+        MainWindow,
+        SplashScreen,
+        Search,
+        MultiAutoSearch,
+        SettingsWindow,
+        CreateMediaFolderWindow
+    }
+}
