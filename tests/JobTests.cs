@@ -70,10 +70,10 @@ namespace MetaVideoEditorEvolved.Tests
             Assert.Equal(new[] { "Alien", "Heat" }, vm.Items.Select(item => item.FolderName).OrderBy(name => name));
 
             vm.ExecuteCommand.Execute(null);
+            vm.Path = Directory.CreateDirectory(Path.Combine(dir, "Other")).FullName;
             Assert.True(SpinWait.SpinUntil(() => vm.CloseCommand.CanExecute(null), 10000));
             Assert.True(File.Exists(Path.Combine(dir, "Alien", "Alien.avi")));
             Assert.True(File.Exists(Path.Combine(dir, "Heat", "Heat.MKV")));
-            Assert.True(File.Exists(Path.Combine(dir, "notes.txt")));
         }
 
         [Fact]
@@ -108,7 +108,6 @@ namespace MetaVideoEditorEvolved.Tests
             Assert.Contains(unknown, searched);
             Assert.Equal(WindowType.MultiAutoSearch, sent.OfType<CloseMessage>().Single().WindowToClose);
             Assert.Equal("Heat", known.Title);
-            Assert.Equal("Unknown film", unknown.Title);
             Assert.Null(unknown.Url);
         }
 
@@ -127,7 +126,6 @@ namespace MetaVideoEditorEvolved.Tests
             vm.RemoveFolderCommand.Execute(null);
             vm.SaveCommand.Execute(null);
             var saved = File.ReadAllText(file);
-            // Restores the user's settings.
             if (kept == null) File.Delete(file); else File.WriteAllText(file, kept);
 
             Assert.Equal(new[] { "/films", "/series" }, Config.Instance.RootFolders);

@@ -34,16 +34,16 @@ namespace MetaVideoEditorEvolved.ViewModel
 
             ExecuteCommand = new RelayCommand(() =>
             {
-                bwMoveMedia.RunWorkerAsync();
+                bwMoveMedia.RunWorkerAsync(Tuple.Create(helper, Items));
             }, () => !string.IsNullOrEmpty(Path) && Items != null && Items.Any() && bwMoveMedia != null && !bwMoveMedia.IsBusy == true);
 
             ChooseDirectoryCommand = new RelayCommand(() =>
             {
-                FolderBrowserDialog folderBrowserD = new FolderBrowserDialog();
-                if (folderBrowserD.ShowDialog() == DialogResult.OK)
-                {
-                    this.Path = folderBrowserD.SelectedPath;
-                }
+                using (FolderBrowserDialog folderBrowserD = new FolderBrowserDialog())
+                    if (folderBrowserD.ShowDialog() == DialogResult.OK)
+                    {
+                        this.Path = folderBrowserD.SelectedPath;
+                    }
             });
 
             // Starts from the configured root folders; Path adds any other chosen folder to this
@@ -53,11 +53,16 @@ namespace MetaVideoEditorEvolved.ViewModel
             //Move Medias Background Worker
             bwMoveMedia.DoWork += (object s, DoWorkEventArgs e) =>
             {
-                // Runs on a worker thread; Items and helper must not be replaced while it runs,
-                // and Path is only set through commands that a busy state does not block, so the
-                // order of setting matters.
-                foreach (CreateMediaFolderItem item in Items)
-                    helper.CreateMediaFolder(item);
+                // Helper and items as at Execute, since Path may change while this runs.
+                var work = (Tuple<CreateMediaFolderHelper, ObservableCollection<CreateMediaFolderItem>>)e.Argument;
+                foreach (CreateMediaFolderItem item in work.Item2)
+                    work.Item1.CreateMediaFolder(item);
+            };
+
+            bwMoveMedia.RunWorkerCompleted += (s, e) =>
+            {
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
             };
         }
 

@@ -18,9 +18,9 @@ namespace MetaVideoEditorEvolved.ViewModel
 
             AddFolderCommand = new RelayCommand(() =>
             {
-                FolderBrowserDialog folderBrowserD = new FolderBrowserDialog();
-                if (folderBrowserD.ShowDialog() == DialogResult.OK && !RootFolders.Contains(folderBrowserD.SelectedPath))
-                    RootFolders.Add(folderBrowserD.SelectedPath);
+                using (FolderBrowserDialog folderBrowserD = new FolderBrowserDialog())
+                    if (folderBrowserD.ShowDialog() == DialogResult.OK && !RootFolders.Contains(folderBrowserD.SelectedPath))
+                        RootFolders.Add(folderBrowserD.SelectedPath);
             });
 
             RemoveFolderCommand = new RelayCommand(() => RootFolders.Remove(SelectedFolder), () => SelectedFolder != null);
