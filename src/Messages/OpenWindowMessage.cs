@@ -11,7 +11,7 @@ namespace MetaVideoEditorEvolved.Messages
     {
         public OpenWindowMessage() { }
                 
-        public MetaVideoEditorEvolved.Messages.WindowType WindowToOpen
+        public WindowType WindowToOpen
         {
             get;
             set;
