@@ -30,12 +30,12 @@ namespace MetaVideoEditorEvolved.ViewModel
             CloseCommand = new RelayCommand(() =>
             {
                 Messenger.Default.Send(new CloseMessage { WindowToClose = WindowType.CreateMediaFolderWindow });
-            }, () => bwMoveMedia != null && !bwMoveMedia.IsBusy == true);
+            }, () => bwMoveMedia != null && !bwMoveMedia.IsBusy);
 
             ExecuteCommand = new RelayCommand(() =>
             {
                 bwMoveMedia.RunWorkerAsync(Tuple.Create(helper, Items));
-            }, () => !string.IsNullOrEmpty(Path) && Items != null && Items.Any() && bwMoveMedia != null && !bwMoveMedia.IsBusy == true);
+            }, () => !string.IsNullOrEmpty(Path) && Items != null && Items.Any() && bwMoveMedia != null && !bwMoveMedia.IsBusy);
 
             ChooseDirectoryCommand = new RelayCommand(() =>
             {
