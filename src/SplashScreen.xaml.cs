@@ -73,8 +73,7 @@ namespace MetaVideoEditorEvolved
                 {
                     // A new MainWindow is made for every such message, so it should be sent only
                     // once.
-                    MainWindow mw = new MainWindow();
-                    mw.Show();
+                    new MainWindow().Show();
                 }
             });
 
